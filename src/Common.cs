@@ -70,9 +70,9 @@ namespace MultiLanguageMaker
 
         public static string GetFileName(string Path)
         {
-            // With no backslash, LastIndexOf returns -1, so the whole path is returned; a trailing
-            // backslash yields an empty string.
-            string strFileName = Path.Substring(Path.LastIndexOf(@"\") + 1);
+            // Cuts at the last '\' or '/'. With neither, LastIndexOfAny returns -1, so the whole path
+            // is returned; a trailing separator yields an empty string.
+            string strFileName = Path.Substring(Path.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             return strFileName;
         }
 

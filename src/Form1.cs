@@ -729,8 +729,8 @@ namespace MultiLanguageMaker
 		{
 			int iTextPOS = ButtonTag.IndexOf("Text="+'"');
 			string strTemp = ButtonTag.Substring(iTextPOS);
-			int pointforword = strTemp.IndexOf("\"");
-			string str = strTemp.Substring(5,pointforword-1);
+			int pointforword = strTemp.IndexOf("\"",6);
+			string str = strTemp.Substring(6,pointforword-6);
 			str = str.Replace("\"","");
 			return str;
 		}
