@@ -703,7 +703,7 @@ namespace MultiLanguageMaker
 			}
 		}
 
-		public string GetControlID(string ControlTag)
+		public static string GetControlID(string ControlTag)
 		{
 			string str="";
 			int iIDPOS = ControlTag.IndexOf("id=");

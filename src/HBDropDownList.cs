@@ -8,18 +8,12 @@ namespace MultiLanguageMaker
 	/// </summary>
 	public class HBDropDownList
 	{
-		private string strID="";
+		private string strID;
 		private ArrayList alText = new ArrayList();
 
 		public HBDropDownList(string DropDownListTag)
 		{
-			//ID：从id=到下一个空格，去掉引号
-			int iIDPOS = DropDownListTag.IndexOf("id=");
-			if(iIDPOS>=0)
-			{
-				string strTemp = DropDownListTag.Substring(iIDPOS+3);
-				strID = strTemp.Substring(0,strTemp.IndexOf(" ")).Replace("\"","").Trim();
-			}
+			strID = Form1.GetControlID(DropDownListTag);
 			//ListItem的文本
 			int ItemStart = DropDownListTag.IndexOf("<asp:ListItem");
 			while(ItemStart>=0)

@@ -1,29 +1,18 @@
-// Stand-in for ICSharpCode.TextEditor's document and highlighting types: they only hold the
-// name of the highlighting that Form1 asks for; nothing is drawn with it.
+// Stand-in for ICSharpCode.TextEditor's document and highlighting types: the document holds the
+// highlighting Form1 sets, and nothing is drawn with it.
 using System;
 
 namespace ICSharpCode.TextEditor.Document
 {
 	public class HighlightingStrategy
 	{
-		private string name;
-
-		public HighlightingStrategy(string name)
-		{
-			this.name = name;
-		}
-
-		public string Name
-		{
-			get { return name; }
-		}
 	}
 
 	public class HighlightingStrategyFactory
 	{
 		public static HighlightingStrategy CreateHighlightingStrategy(string name)
 		{
-			return new HighlightingStrategy(name);
+			return new HighlightingStrategy();
 		}
 	}
 
