@@ -393,7 +393,7 @@ namespace MultiLanguageMaker
 					}
 					using (FileStream fsTarget=File.Open(strFilePath+".aspx",FileMode.Open))
 					{
-						byte[] buffer=new Byte[10240];
+						byte[] buffer=new Byte[fsTarget.Length];
 						int count;
 						while((count=fsTarget.Read(buffer,0,buffer.Length))>0)
 							sb.Append(System.Text.Encoding.GetEncoding("GB2312").GetString(buffer,0,count));
@@ -410,7 +410,7 @@ namespace MultiLanguageMaker
 					StringBuilder sb2 = new StringBuilder();
 					using (FileStream fsTarget=File.Open(strFilePath+".aspx.cs",FileMode.Open))
 					{
-						byte[] buffer=new Byte[10240];
+						byte[] buffer=new Byte[fsTarget.Length];
 						int count;
 						while((count=fsTarget.Read(buffer,0,buffer.Length))>0)
 							sb2.Append(System.Text.Encoding.GetEncoding("GB2312").GetString(buffer,0,count));
@@ -429,7 +429,7 @@ namespace MultiLanguageMaker
 					}
 					using (FileStream fsTarget=File.Open(strFilePath+".ascx",FileMode.Open))
 					{
-						byte[] buffer=new Byte[10240];
+						byte[] buffer=new Byte[fsTarget.Length];
 						int count;
 						while((count=fsTarget.Read(buffer,0,buffer.Length))>0)
 							sb.Append(System.Text.Encoding.GetEncoding("GB2312").GetString(buffer,0,count));
@@ -446,7 +446,7 @@ namespace MultiLanguageMaker
 					StringBuilder sb2 = new StringBuilder();
 					using (FileStream fsTarget=File.Open(strFilePath+".ascx.cs",FileMode.Open))
 					{
-						byte[] buffer=new Byte[10240];
+						byte[] buffer=new Byte[fsTarget.Length];
 						int count;
 						while((count=fsTarget.Read(buffer,0,buffer.Length))>0)
 							sb2.Append(System.Text.Encoding.GetEncoding("GB2312").GetString(buffer,0,count));
@@ -507,8 +507,8 @@ namespace MultiLanguageMaker
 			System.Text.StringBuilder strTest = new StringBuilder();
 			for(int i=0;i<strArray.Length;i++)
 			{
-				strTest.Append("\t<data name="+'"'+strArray[i]+'"'+">");
-				strTest.Append("\n\t\t<value>"+strText[i]+"</value>");
+				strTest.Append("\t<data name="+'"'+System.Security.SecurityElement.Escape(strArray[i])+'"'+">");
+				strTest.Append("\n\t\t<value>"+System.Security.SecurityElement.Escape(strText[i])+"</value>");
 				strTest.Append("\n\t</data>");
 				strTest.Append("\n");
 			}
@@ -536,13 +536,17 @@ namespace MultiLanguageMaker
 					strText = at.txtText.Text;
 				}
 			}
+			at.Dispose();
 			#region 检查服务器控件
 			string[] strArray,strNewArray;
 			if(strText!="" && strFilePath!="" )
 			{
-				strArray = strText.Split(new Char[] {'$'});
+				strArray = strText.Split(new Char[] {'$'},StringSplitOptions.RemoveEmptyEntries);
 				strNewArray = new string[strArray.Length];
 				this.sbvar.Length=0;
+				this.alLable.Clear();
+				this.alButoon.Clear();
+				this.alReplace.Clear();
 				for(int i=0;i<strArray.Length;i++)
 				{
 					strNewArray[i] = Chinese.ToChineseSpell(strArray[i].ToString())+i.ToString();
@@ -603,7 +607,7 @@ namespace MultiLanguageMaker
 				string temp = Application.StartupPath+"\\Template.resx";
 				using (FileStream fsTarget=File.Open(temp,FileMode.Open))
 				{
-					byte[] buffer=new Byte[10240];
+					byte[] buffer=new Byte[fsTarget.Length];
 					int count;
 					while((count=fsTarget.Read(buffer,0,buffer.Length))>0)
 						sbFile.Append(System.Text.Encoding.GetEncoding("GB2312").GetString(buffer,0,count));
@@ -618,12 +622,15 @@ namespace MultiLanguageMaker
 			}
 			#endregion
 			#region 生成文件
-			string strtemp = Application.StartupPath+"\\ConverFiles\\"+Common.GetFileName(this.strFilePath);
-			Common.CreatFile(strtemp+".aspx",this.textEditorControl3.Text);
-			Common.CreatFile(strtemp+".aspx.cs",this.textEditorControl4.Text);
-			string strtemp1 = Application.StartupPath+"\\Globalization\\"+Common.GetFileName(this.strFilePath);
-			Common.CreatFile(strtemp1+".zh-cn.resx",textEditorControl5.Text);
-			Common.CreatFile(strtemp1+".zh-tw.resx",LanguageConvert.ConvertGB2312ToBig5(textEditorControl5.Text));
+			if(strText!="" && strFilePath!="" )
+			{
+				string strtemp = Application.StartupPath+"\\ConverFiles\\"+Common.GetFileName(this.strFilePath);
+				Common.CreatFile(strtemp+".aspx",this.textEditorControl3.Text);
+				Common.CreatFile(strtemp+".aspx.cs",this.textEditorControl4.Text);
+				string strtemp1 = Application.StartupPath+"\\Globalization\\"+Common.GetFileName(this.strFilePath);
+				Common.CreatFile(strtemp1+".zh-cn.resx",textEditorControl5.Text);
+				Common.CreatFile(strtemp1+".zh-tw.resx",LanguageConvert.ConvertGB2312ToBig5(textEditorControl5.Text));
+			}
 			#endregion
 		}
 		#endregion
@@ -665,9 +672,9 @@ namespace MultiLanguageMaker
 					{
 						alLable.Add(GetControlID(LableTag)+"$"+GetLableText(LableTag));
 						alReplace.Add(LableTag+"$"+LableTag.Replace(GetLableText(LableTag),"ValtaZa"));
-						string strSource = strText.Substring(LableEnd+12);
-						GetLable(strSource);
 					}
+					string strSource = strText.Substring(LableEnd+12);
+					GetLable(strSource);
 				}
 			}
 		}
@@ -710,7 +717,7 @@ namespace MultiLanguageMaker
 			if(iIDPOS>=0)
 			{
 				string strTemp = ControlTag.Substring(iIDPOS);
-				int PointSpace = strTemp.IndexOf(" ");
+				int PointSpace = strTemp.IndexOfAny(new Char[] {' ','>'});
 				string temp = strTemp.Substring(3,PointSpace-3);
 				str = temp.Replace("\"","").Trim();
 			}
@@ -744,7 +751,7 @@ namespace MultiLanguageMaker
 					for(int i=0;i<al.Count;i++ )
 					{
 						string strTemp = al[i].ToString();//arlist存的是ID$Text 
-						if( strTemp.IndexOf(strText)>0 )
+						if( GetControlID(strTemp)==strText )
 						{
 							Str = strTemp;
 							break;
@@ -755,7 +762,7 @@ namespace MultiLanguageMaker
 					for(int i=0;i<al.Count;i++ )
 					{
 						string strTemp = al[i].ToString();//arlist存的是ID$Text 
-						if( strTemp.IndexOf(strText)>0 )
+						if( GetControlID(strTemp)==strText )
 						{
 							Str = strTemp;
 							break;
@@ -807,7 +814,7 @@ namespace MultiLanguageMaker
 					for(int i=0;i<al.Count;i++)
 					{
 						string strLableID = al[i].ToString();
-						if(strLableID.IndexOf(strCurrentText)>0)
+						if(strLableID.Substring(strLableID.IndexOf("$")+1)==strCurrentText)
 							alTemp.Add(strLableID);
 					}
 					break;
@@ -815,7 +822,7 @@ namespace MultiLanguageMaker
 					for(int i=0;i<al.Count;i++)
 					{
 						string strLableID = al[i].ToString();
-						if(strLableID.IndexOf(strCurrentText)>0)
+						if(strLableID.Substring(strLableID.IndexOf("$")+1)==strCurrentText)
 							alTemp.Add(strLableID);
 					}
 					break;

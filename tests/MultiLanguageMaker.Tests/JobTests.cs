@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using MultiLanguageMaker;
@@ -129,6 +130,19 @@ namespace MultiLanguageMaker.Tests
 		}
 
 		[Fact]
+		public void OpenReadsLongFilesWhole()
+		{
+			//前面加空格，让一个汉字的两个字节分在头10240个字节的两边
+			string strLongPage = new string(' ',10239-strPage.IndexOf("用"))+strPage;
+			string strLongCS = new string(' ',10239-strCS.IndexOf("确"))+strCS;
+			Form1 form = new Form1();
+			form.Show();
+			Ui.Open(form,Ui.WritePage(".aspx",strLongPage,strLongCS));
+			Assert.Equal(strLongPage,Ui.Tab(form,1).Text);
+			Assert.Equal(strLongCS,Ui.Tab(form,2).Text);
+		}
+
+		[Fact]
 		public void ProcessFillsTabsAndWritesFiles()
 		{
 			Form1 form = OpenPage(".aspx");
@@ -156,9 +170,50 @@ namespace MultiLanguageMaker.Tests
 		public void ProcessCancelledOrPromptFillsNothing(string strText,bool bOK)
 		{
 			Form1 form = OpenPage(".aspx");
+			Process(form,"用户名",true);
+			string strNewPage = folder.Output("ConverFiles","Name.aspx");
 			Process(form,strText,bOK);
 			for(int i=3;i<=6;i++)
 				Assert.Equal("",Ui.Tab(form,i).Text);
+			Assert.Equal(strNewPage,folder.Output("ConverFiles","Name.aspx"));
+		}
+
+		[Fact]
+		public void ProcessWithNoFileAsksForOneAndWritesNothing()
+		{
+			Form1 form = new Form1();
+			form.Show();
+			new FormWatcher("MessageBoxForm",new FormAction(ReadMessage));
+			Process(form,"用户名",true);
+			Assert.Equal("请选择你要处理的文件。",strSeen);
+			Assert.False(File.Exists(Path.Combine(Path.Combine(Application.StartupPath,"ConverFiles"),".aspx")));
+		}
+
+		[Fact]
+		public void ProcessMovesOnlyTheLabelWithThatIdAndText()
+		{
+			Form1 form = new Form1();
+			form.Show();
+			Ui.Open(form,Ui.WritePage(".aspx","<asp:Label id=\"lblEmpty\" runat=\"server\"></asp:Label>\r\n"
+				+"<asp:Label id=\"lblNameX\" runat=\"server\">确定</asp:Label>\r\n"
+				+"<asp:Label id=\"lblTitle\" runat=\"server\">用户名称</asp:Label>\r\n"
+				+"<asp:Label id=\"lblName\" runat=\"server\">用户名</asp:Label>\r\n",strCS));
+			Process(form,"用户名$$",true);
+			Assert.Contains("<asp:Label id=\"lblNameX\" runat=\"server\">确定</asp:Label>",Ui.Tab(form,3).Text);
+			Assert.Contains("<asp:Label id=\"lblName\" runat=\"server\">ValtaZa</asp:Label>",Ui.Tab(form,3).Text);
+			Assert.Contains("this.lblName.Text = YHM0;",Ui.Tab(form,4).Text);
+			Assert.DoesNotContain("lblTitle.Text",Ui.Tab(form,4).Text);
+		}
+
+		[Fact]
+		public void ProcessAfterOpeningAnotherPageMovesEachLabelOnce()
+		{
+			Form1 form = OpenPage(".aspx");
+			Process(form,"用户名",true);
+			Ui.Open(form,Ui.WritePage(".ascx",strPage,strCS));
+			Process(form,"用户名",true);
+			string strNewCS = Ui.Tab(form,4).Text;
+			Assert.Equal(strNewCS.IndexOf("this.lblName.Text"),strNewCS.LastIndexOf("this.lblName.Text"));
 		}
 
 		[Fact]
