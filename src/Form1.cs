@@ -750,7 +750,7 @@ namespace MultiLanguageMaker
 				case "Lable":
 					for(int i=0;i<al.Count;i++ )
 					{
-						string strTemp = al[i].ToString();//arlist存的是ID$Text 
+						string strTemp = al[i].ToString();//arlist存的是原标签$替换后的标签，按标签里的id找
 						if( GetControlID(strTemp)==strText )
 						{
 							Str = strTemp;
@@ -761,7 +761,7 @@ namespace MultiLanguageMaker
 				case "Button":
 					for(int i=0;i<al.Count;i++ )
 					{
-						string strTemp = al[i].ToString();//arlist存的是ID$Text 
+						string strTemp = al[i].ToString();//arlist存的是原标签$替换后的标签，按标签里的id找
 						if( GetControlID(strTemp)==strText )
 						{
 							Str = strTemp;
