@@ -16,29 +16,29 @@ namespace MultiLanguageMaker
         #endregion
 
         #region General Method
-        public static string Format1(string strText)
+        public static string Quoted(string strText)
         {
             return '\"' + strText + '\"';
         }
 
-        public static string Format2(string strText)
+        public static string SingleQuoted(string strText)
         {
             return '\'' + strText + '\'';
         }
 
-        public static string Format3(string strText)
+        public static string SingleQuotedConcat(string strText)
         {
             // Example: "x" becomes '"+x+"', closing a double-quoted literal, concatenating x, and
             // reopening it.
             return "'" + '\"' + "+" + strText + "+" + '\"' + "'";
         }
 
-        public static string Format5(string strText)
+        public static string Concat(string strText)
         {
             // Example: "x" becomes "+x+", splicing x into a surrounding double-quoted string.
             return '\"' + "+" + strText + "+" + '\"';
         }
-        public static string Format4(string strText)
+        public static string InlineExpression(string strText)
         {
             return "<%=" + strText + "%>";
         }

@@ -469,7 +469,7 @@ namespace MultiLanguageMaker
 			strTest.Append("\n\t\t");
 			for(int i=0;i<strArray.Length;i++)
 			{
-				strTest.Append("public string "+strArray[i].ToString()+"="+Common.Format1("")+";	//"+strText[i].ToString());
+				strTest.Append("public string "+strArray[i].ToString()+"="+Common.Quoted("")+";	//"+strText[i].ToString());
 				strTest.Append("\n\t\t");
 			}
 			strTest.Append("#endregion");
@@ -489,7 +489,7 @@ namespace MultiLanguageMaker
 			for(int i=0;i<strArray.Length;i++)
 			{
 				strTest.Append("\t\t\t");
-				strTest.Append(strArray[i]+" = localization.LocalResourceManager.GetString("+Common.Format1(strArray[i])+");	//"+strText[i].ToString() );
+				strTest.Append(strArray[i]+" = localization.LocalResourceManager.GetString("+Common.Quoted(strArray[i])+");	//"+strText[i].ToString() );
 				strTest.Append("\n");
 			}
 			strTest.Append("\t\t\t//控件赋值");
@@ -586,7 +586,7 @@ namespace MultiLanguageMaker
 						sbvar.Append("this."+strArrayID[0]+".Text = "+strNewArray[Pos]+";");//将Button.Text赋新值
 						sbvar.Append("\n\t\t\t");
 					}
-					strHTML = strHTML.Replace(aString,Common.Format4(strNewArray[j]));
+					strHTML = strHTML.Replace(aString,Common.InlineExpression(strNewArray[j]));
 				}
 				this.textEditorControl3.Text= strHTML;
 				#endregion
@@ -594,9 +594,9 @@ namespace MultiLanguageMaker
 				{
 					if(strArray[i]!="" && strArray[i]!=null )
 					{
-						strCS = strCS.Replace(Common.Format1(strArray[i]),strNewArray[i]);
-						strCS = strCS.Replace(Common.Format2(strArray[i]),Common.Format3(strNewArray[i]));
-						strCS = strCS.Replace(strArray[i],Common.Format5(strNewArray[i]));
+						strCS = strCS.Replace(Common.Quoted(strArray[i]),strNewArray[i]);
+						strCS = strCS.Replace(Common.SingleQuoted(strArray[i]),Common.SingleQuotedConcat(strNewArray[i]));
+						strCS = strCS.Replace(strArray[i],Common.Concat(strNewArray[i]));
 					}
 				}
 		
