@@ -469,7 +469,7 @@ namespace MultiLanguageMaker
 			strTest.Append("\n\t\t");
 			for(int i=0;i<strArray.Length;i++)
 			{
-				strTest.Append("public string "+strArray[i].ToString()+"="+Common.Quoted("")+";	//"+strText[i].ToString());
+				strTest.Append("public string "+strArray[i]+"="+Common.Quoted("")+";	//"+strText[i]);
 				strTest.Append("\n\t\t");
 			}
 			strTest.Append("#endregion");
@@ -489,7 +489,7 @@ namespace MultiLanguageMaker
 			for(int i=0;i<strArray.Length;i++)
 			{
 				strTest.Append("\t\t\t");
-				strTest.Append(strArray[i]+" = localization.LocalResourceManager.GetString("+Common.Quoted(strArray[i])+");	//"+strText[i].ToString() );
+				strTest.Append(strArray[i]+" = localization.LocalResourceManager.GetString("+Common.Quoted(strArray[i])+");	//"+strText[i] );
 				strTest.Append("\n");
 			}
 			strTest.Append("\t\t\t//控件赋值");
@@ -549,7 +549,7 @@ namespace MultiLanguageMaker
 				this.alReplace.Clear();
 				for(int i=0;i<strArray.Length;i++)
 				{
-					strNewArray[i] = Chinese.ToChineseSpell(strArray[i].ToString())+i.ToString();
+					strNewArray[i] = Chinese.ToChineseSpell(strArray[i])+i.ToString();
 				}
 				#region 读取Lable和Button标签
 				GetLable(strHTML);
@@ -559,11 +559,10 @@ namespace MultiLanguageMaker
 				{
 					string aString = strArray[j];
 					#region 替换服务器控件的文本信息
-					ArrayList aLlable = new ArrayList();
-					aLlable = GetInControl(aString,alLable,"Lable");
-					for(int i=0;i<aLlable.Count;i++)
+					ArrayList alControl = GetInControl(aString,alLable,"Lable");
+					for(int i=0;i<alControl.Count;i++)
 					{
-						string strLable = aLlable[i].ToString();
+						string strLable = alControl[i].ToString();
 						string[] strArrayID = strLable.Split(new Char[] {'$'});
 						string[] strTemp = STRINArrayList(strArrayID[0],alReplace,"Lable").ToString().Split(new Char[] {'$'});
 						string strOld = strTemp[0];
@@ -573,10 +572,10 @@ namespace MultiLanguageMaker
 						sbvar.Append("this."+strArrayID[0]+".Text = "+strNewArray[Pos]+";");//将Lable.Text赋新值
 						sbvar.Append("\n\t\t\t");
 					}
-					aLlable = GetInControl(aString,alButoon,"Button");
-					for(int i=0;i<aLlable.Count;i++)
+					alControl = GetInControl(aString,alButoon,"Button");
+					for(int i=0;i<alControl.Count;i++)
 					{
-						string strLable = aLlable[i].ToString();
+						string strLable = alControl[i].ToString();
 						string[] strArrayID = strLable.Split(new Char[] {'$'});
 						string[] strTemp = STRINArrayList(strArrayID[0],alReplace,"Button").ToString().Split(new Char[] {'$'});
 						string strOld = strTemp[0];
@@ -668,7 +667,7 @@ namespace MultiLanguageMaker
 				{
 					string LableTag = strText.Substring(LableStart,LableEnd-LableStart+12);
 					
-					if(GetLableText(LableTag)!= "" && GetLableText(LableTag)!=""  )
+					if(GetLableText(LableTag)!= "")
 					{
 						alLable.Add(GetControlID(LableTag)+"$"+GetLableText(LableTag));
 						alReplace.Add(LableTag+"$"+LableTag.Replace(GetLableText(LableTag),"ValtaZa"));
