@@ -737,7 +737,6 @@ namespace MultiLanguageMaker
 			string strTemp = ButtonTag.Substring(iTextPOS);
 			int pointforword = strTemp.IndexOf("\"",6);
 			string str = strTemp.Substring(6,pointforword-6);
-			str = str.Replace("\"","");
 			return str;
 		}
 
